@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class newadd : MonoBehaviour {
+
+	// Use this for initialization
+	public string zoneId;
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnGUI(){
+		// Covers a fifth of the screen each way; the click does nothing.
+		if(GUI.Button(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.2f,Screen.height*0.2f),"Show ad")){
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Watches BRILALINFps.isdie40 and turns this soldier into a falling, then vanishing, body.
+/// </summary>
+public class status40 : MonoBehaviour
+{
+	public PatrolBehavior patrolBehaviour;
+	public MarineTroopHitDownToRun marine;
+	public ActivationCodeHitDown activHit;
+	public GameObject model;
+    public AudioClip zombieAttack1;
+    public bool checkaudio = true;
+	void Start () {	}
+	
+	void Update () {
+        
+		if(BRILALINFps.isdie40){
+			gameObject.animation.Stop("Fire_standing");
+			gameObject.animation.Stop("IDLE");
+			animation.Play("Daying_on_back",PlayMode.StopSameLayer);
+			patrolBehaviour.enabled=false;
+			marine.enabled=false;
+			activHit.enabled=false;	
+			StartCoroutine(stops());
+			// Consumed here so one raise starts the death sequence only once.
+			BRILALINFps.isdie40=false;
+			// Blocks a repeat of the sound if the flag is raised again before the object is gone.
+			if(checkaudio)
+            {
+                PlayAudioClip(zombieAttack1, this.transform.position, 1.0f);
+                checkaudio = false;
+                Invoke("SoliderHitPlayer", 2);
+            }
+		}
+	}
+	
+	IEnumerator stops()
+	{
+		yield return new WaitForSeconds(1.2f);
+		gameObject.animation.Stop("Daying_on_back");
+		yield return new WaitForSeconds(0.009f);
+		Destroy(gameObject);
+	}
+    void SoliderHitPlayer()
+    {
+        checkaudio = true;
+        print("invoke called");     
+    }
+
+    private void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
+    {
+
+        GameObject newGO = new GameObject("One shot audio");
+        newGO.transform.position = position;
+        AudioSource source = newGO.AddComponent<AudioSource>();
+        source.clip = clip;
+        source.volume = volume;
+        source.minDistance = 20;
+
+        source.Play();
+
+        audio.PlayOneShot(clip, 2f);
+    }
+}

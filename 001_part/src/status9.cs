@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Runs the death sequence for BRILALINFps.isdie9 and adds a point to the score.
+/// </summary>
+public class status9 : MonoBehaviour
+{
+	public PatrolBehavior patrolBehaviour;
+	public MarineTroopHitDownToRun marine;
+	public ActivationCodeHitDown activHit;
+	public GameObject model;
+    public AudioClip zombieAttack1;
+    public bool checkaudio = true;
+	
+	void Start () {	}
+	
+	void Update () {
+        
+		if(BRILALINFps.isdie9){
+			gameObject.animation.Stop("Fire_standing");
+			gameObject.animation.Stop("IDLE");
+			animation.Play("Daying_on_back",PlayMode.StopSameLayer);
+			patrolBehaviour.enabled=false;
+			marine.enabled=false;
+			activHit.enabled=false;	
+			StartCoroutine(stops());
+			BRILALINFps.isdie9=false;
+            if (checkaudio)
+            {
+                PlayAudioClip(zombieAttack1, this.transform.position, 1.0f);
+                // Gated by checkaudio, so one trigger counts once.
+                GamePlay.score++;
+                checkaudio = false;
+                Invoke("SoliderHitPlayer", 2);
+            }
+            
+		}
+	}
+	
+	IEnumerator stops()
+	{
+		// Waits out the fall, stops the clip, waits one more frame, then destroys the soldier.
+		yield return new WaitForSeconds(1.2f);
+		gameObject.animation.Stop("Daying_on_back");
+		yield return new WaitForSeconds(0.009f);
+		Destroy(gameObject);
+	}
+    void SoliderHitPlayer()
+    {
+        checkaudio = true;
+        print("invoke called");
+    }
+
+    private void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
+    {
+
+        GameObject newGO = new GameObject("One shot audio");
+        newGO.transform.position = position;
+        AudioSource source = newGO.AddComponent<AudioSource>();
+        source.clip = clip;
+        source.volume = volume;
+        source.minDistance = 20;
+
+        source.Play();
+
+        audio.PlayOneShot(clip, 2f);
+    }
+}
