@@ -50,7 +50,7 @@ public class PlayerFire1 : MonoBehaviour
 			if (GUI.Button (new Rect (SW * 0.42f, SH * 0.25f, Screen.width * 0.15f, Screen.height * 0.2f), string.Empty, gameCleardSkin.customStyles [1])) {
 				// LoadLevel takes effect after this frame, so the lines after it still run.
 				Application.LoadLevel (Application.loadedLevel);
-				Status.counter=0;
+				status4.counter=0;
 			}
 
 
@@ -60,7 +60,7 @@ public class PlayerFire1 : MonoBehaviour
 				PlayerPrefs.Save();
 				print("level 1 comleted");
 				Application.LoadLevel(3);
-				Status.counter=0;
+				status4.counter=0;
 				Adunion4Unity.Instance.showInterstitial("2");
 			}
 			// OnGUI runs several times per frame, so this counts GUI calls, not frames.

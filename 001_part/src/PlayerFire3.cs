@@ -44,7 +44,7 @@ public class PlayerFire3 : MonoBehaviour
 			if (GUI.Button (new Rect (SW * 0.42f, SH * 0.25f, Screen.width * 0.15f, Screen.height * 0.2f), string.Empty, gameCleardSkin.customStyles [1])) {
 				Application.LoadLevel (Application.loadedLevel);
 				// Runs even after LoadLevel, since the load completes at the end of the frame.
-				Status.counter=0;
+				status4.counter=0;
 			}
 
 			if (GUI.Button (new Rect (SW * 0.42f, SH * 0.57f, Screen.width * 0.15f, Screen.height * 0.2f), string.Empty, gameCleardSkin.customStyles [2])) {
@@ -52,7 +52,7 @@ public class PlayerFire3 : MonoBehaviour
 				PlayerPrefs.Save();
 				print("level 1 comleted");
 				Application.LoadLevel(5);
-				Status.counter=0;
+				status4.counter=0;
 				Adunion4Unity.Instance.showInterstitial("2");
 			}
 			// Incremented on every GUI event while cleared, not once.

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MPJoystick : MonoBehaviour
+{
+	public Vector2 position;
+}
