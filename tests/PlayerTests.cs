@@ -1,0 +1,181 @@
+using UnityEngine;
+using Xunit;
+
+public class PlayerTests : SceneTest
+{
+	readonly BRILALINFps player;
+	readonly Transform body;
+
+	public PlayerTests()
+	{
+		new GameObject("Terrain").AddComponent<Terrain>();
+		player = Player();
+		body = player.transform;
+		BRILALINFps.isdie4 = false;
+		Host.Step();
+	}
+
+	/// <summary>The player as a level holds it: camera, arms, a rifle and a knife, HUD textures.</summary>
+	static BRILALINFps Player()
+	{
+		GameObject go = new GameObject("Player");
+		go.transform.position = new Vector3(0, 1, 0);
+		go.AddComponent<AudioSource>();
+		BRILALINFps fps = go.AddComponent<BRILALINFps>();
+		fps.PlayerCam = Child("Camera", go.transform, new Vector3(0, 0.6f, 0)).transform;
+		fps.PlayerCam.gameObject.AddComponent<Camera>();
+		fps.AxeArms = Child("Arms", fps.PlayerCam, Vector3.zero).transform;
+		fps.Weapon1R = Child("Rifle", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
+		fps.Weapon2R = Child("Knife", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
+		fps.Arm1R = Child("Arm1", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
+		fps.Arm2R = Child("Arm2", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
+		fps.Weapon2R.enabled = false;
+		fps.Sparkle = new GameObject("Sparkle");
+		fps.blood = new GameObject("blood");
+		BRILALINFps.WeaponClass rifle = new BRILALINFps.WeaponClass { firearms = true, fireRate = 0.1f, bulletperClip = 3, WeaponPower = 2 };
+		rifle.Muzzle = Child("Muzzle", fps.Weapon1R.transform, Vector3.zero).AddComponent<Renderer>();
+		rifle.shootSound = new AudioClip { name = "shot" };
+		rifle.WeaponBulletGUI = Textures("clips", 4);
+		BRILALINFps.WeaponClass knife = new BRILALINFps.WeaponClass { WeaponBulletGUI = Textures("knife", 1) };
+		fps.WeaponList = new[] { rifle, knife };
+		fps.BRILALINControl.LifeCounterGUI = Textures("life", 20);
+		fps.BRILALINControl.CrossHairGUI = Textures("crosshair", 11);
+		return fps;
+	}
+
+	static GameObject Child(string name, Transform parent, Vector3 localPosition)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.parent = parent;
+		child.transform.localPosition = localPosition;
+		return child;
+	}
+
+	static Texture[] Textures(string name, int count)
+	{
+		Texture[] textures = new Texture[count];
+		for (int i = 0; i < count; i++) textures[i] = new Texture { name = name + i };
+		return textures;
+	}
+
+	/// <summary>One finger: down at from, held at to for that many seconds, then up.</summary>
+	static void Touch(Vector2 from, Vector2 to, float seconds)
+	{
+		Host.touches = new[] { new Touch { position = from, phase = TouchPhase.Began } };
+		Host.Step();
+		Host.touches = new[] { new Touch { position = to, deltaPosition = to - from, phase = TouchPhase.Moved } };
+		Host.Step();
+		Host.touches[0].deltaPosition = Vector2.zero;
+		Host.touches[0].phase = TouchPhase.Stationary;
+		Run(seconds);
+		Host.touches[0].phase = TouchPhase.Ended;
+		Host.Step();
+		Host.touches = new Touch[0];
+	}
+
+	/// <summary>A slide: down at from, then moved by step every frame for that many frames.</summary>
+	static void Slide(Vector2 from, Vector2 step, int frames)
+	{
+		Host.touches = new[] { new Touch { position = from, phase = TouchPhase.Began } };
+		Host.Step();
+		for (int i = 0; i < frames; i++)
+		{
+			from += step;
+			Host.touches = new[] { new Touch { position = from, deltaPosition = step, phase = TouchPhase.Moved } };
+			Host.Step();
+		}
+		Host.touches = new Touch[0];
+	}
+
+	[Fact]
+	public void Job3_PadMovesThePlayerOnTheGround_AndASlideTurnsIt()
+	{
+		Touch(new Vector2(100, 100), new Vector2(100, 200), 1);
+		Assert.InRange(body.position.z, 8f, 11f);
+		Assert.InRange(body.position.x, -0.01f, 0.01f);
+		Assert.InRange(body.position.y, 0.99f, 1.01f);
+
+		Slide(new Vector2(500, 250), new Vector2(20, 8), 10);
+		Run(1);
+		Assert.InRange(body.eulerAngles.y, 30f, 45f);
+		Assert.InRange(player.PlayerCam.localRotation.eulerAngles.x, 300f, 355f);
+	}
+
+	[Fact]
+	public void Job4_FireHitsTheTaggedEnemyUnderTheCrosshair()
+	{
+		GameObject enemy = new GameObject("Soldier");
+		enemy.tag = "enemy4";
+		enemy.transform.position = new Vector3(0, 1.6f, 10);
+		enemy.AddComponent<CapsuleCollider>();
+		HitCounter hits = enemy.AddComponent<HitCounter>();
+		Run(0.2f);
+
+		Host.touches = new[] { new Touch { position = new Vector2(700, 80), phase = TouchPhase.Began } };
+		Host.Step();
+		Host.touches = new Touch[0];
+		Host.Step();
+
+		Assert.True(BRILALINFps.isdie4);
+		Assert.Equal(new[] { 2 }, hits.powers.ToArray());
+		Assert.Equal(2, player.WeaponList[0].bulletinMagasine);
+		Assert.NotNull(GameObject.Find("Sparkle(Clone)"));
+		Assert.NotNull(GameObject.Find("blood(Clone)"));
+		Assert.Equal("shot", Host.sounds[0].Value.name);
+		Assert.Equal("crosshair7", player.BRILALINControl.GUIObject.CrossHairGui.name);
+	}
+
+	[Fact]
+	public void Job5_AnEmptyClipReloadsAfterTwoSeconds_AndASwipeSwitchesWeapon()
+	{
+		BRILALINFps.WeaponClass rifle = player.WeaponList[0];
+		Host.touches = new[] { new Touch { position = new Vector2(700, 80), phase = TouchPhase.Began } };
+		Host.Step();
+		Host.touches[0].phase = TouchPhase.Stationary;
+		for (int frames = 0; rifle.bulletinMagasine > 0 && frames < 100; frames++) Host.Step();
+		Host.touches[0].phase = TouchPhase.Ended;
+		Host.Step();
+		Host.touches = new Touch[0];
+		Run(1.9f);
+		Assert.Equal(0, rifle.bulletinMagasine);
+		Run(0.2f);
+		Assert.Equal(3, rifle.bulletinMagasine);
+		Assert.Equal(6, rifle.bulletleft);
+
+		Touch(new Vector2(700, 420), new Vector2(400, 420), 0);
+		Assert.True(player.BRILALINControl.HideCrossHair);
+		Assert.Equal("knife0", player.BRILALINControl.GUIObject.WeaponGUI.name);
+		Assert.True(player.Weapon1R.enabled);
+		Run(1.5f);
+		Assert.False(player.Weapon1R.enabled);
+		Assert.True(player.Weapon2R.enabled);
+		Assert.False(player.Arm1R.enabled);
+	}
+
+	[Fact]
+	public void Job6_HitsWaitTimeBeforeHitAgain_AndAHealthPickupIsTaken()
+	{
+		Texture[] life = player.BRILALINControl.LifeCounterGUI;
+		player.SendMessage("Hit", 5);
+		Host.Step();
+		player.SendMessage("Hit", 5);
+		Host.Step();
+		Assert.Equal(life[14], player.BRILALINControl.GUIObject.LifeGUI);
+
+		GameObject pickup = new GameObject("HealthUp");
+		pickup.tag = "HealthUp";
+		pickup.transform.position = new Vector3(0, 1, 3);
+		pickup.AddComponent<CapsuleCollider>().isTrigger = true;
+		Touch(new Vector2(100, 100), new Vector2(100, 200), 0.3f);
+		Assert.False(pickup);
+		Assert.Equal(life[19], player.BRILALINControl.GUIObject.LifeGUI);
+	}
+}
+
+/// <summary>Records the power of each Hit that a shot sends.</summary>
+public class HitCounter : MonoBehaviour
+{
+	public System.Collections.Generic.List<int> powers = new System.Collections.Generic.List<int>();
+
+	void Hit(int power) { powers.Add(power); }
+}
