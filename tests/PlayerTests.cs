@@ -58,21 +58,6 @@ public class PlayerTests : SceneTest
 		return textures;
 	}
 
-	/// <summary>One finger: down at from, held at to for that many seconds, then up.</summary>
-	static void Touch(Vector2 from, Vector2 to, float seconds)
-	{
-		Host.touches = new[] { new Touch { position = from, phase = TouchPhase.Began } };
-		Host.Step();
-		Host.touches = new[] { new Touch { position = to, deltaPosition = to - from, phase = TouchPhase.Moved } };
-		Host.Step();
-		Host.touches[0].deltaPosition = Vector2.zero;
-		Host.touches[0].phase = TouchPhase.Stationary;
-		Run(seconds);
-		Host.touches[0].phase = TouchPhase.Ended;
-		Host.Step();
-		Host.touches = new Touch[0];
-	}
-
 	/// <summary>A slide: down at from, then moved by step every frame for that many frames.</summary>
 	static void Slide(Vector2 from, Vector2 step, int frames)
 	{

@@ -28,6 +28,21 @@ public abstract class SceneTest
 		Host.Step();
 	}
 
+	/// <summary>One finger: down at from, held at to for that many seconds, then up.</summary>
+	protected static void Touch(Vector2 from, Vector2 to, float seconds)
+	{
+		Host.touches = new[] { new Touch { position = from, phase = TouchPhase.Began } };
+		Host.Step();
+		Host.touches = new[] { new Touch { position = to, deltaPosition = to - from, phase = TouchPhase.Moved } };
+		Host.Step();
+		Host.touches[0].deltaPosition = Vector2.zero;
+		Host.touches[0].phase = TouchPhase.Stationary;
+		Run(seconds);
+		Host.touches[0].phase = TouchPhase.Ended;
+		Host.Step();
+		Host.touches = new Touch[0];
+	}
+
 	protected static GUISkin Skin()
 	{
 		return new GUISkin { customStyles = new[] { new GUIStyle(), new GUIStyle(), new GUIStyle(), new GUIStyle(), new GUIStyle() } };

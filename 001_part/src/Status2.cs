@@ -29,6 +29,7 @@ public class Status2 : MonoBehaviour
 	void Start ()
 	{
 		print ("Status22222");
+		actioncam = (AS_ActionCamera)FindObjectOfType(typeof(AS_ActionCamera));
 	}
 	
 	public void ApplyDamage (int damage, Vector3 velosity)

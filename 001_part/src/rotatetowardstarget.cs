@@ -22,5 +22,6 @@ public class RotatetowardsTarget : MonoBehaviour {
 		// by frame time.
 		var singleStep = 2 *  Time.deltaTime;
 		var newDirection = Vector3.RotateTowards(objectPos.transform.forward, targetDirection, singleStep, 0.0f);
+		objectPos.transform.rotation = Quaternion.LookRotation(newDirection);
 	}
 }

@@ -27,6 +27,7 @@ public class Status3 : MonoBehaviour {
 	void Start () 
 	{
 		print ("Status22222");
+		actioncam = (AS_ActionCamera)FindObjectOfType(typeof(AS_ActionCamera));
 	}
 	
 	

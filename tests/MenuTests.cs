@@ -1,0 +1,62 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : SceneTest
+{
+	/// <summary>The main menu: Menu on an object with a Rigidbody and an AudioSource, and the "unityad" object.</summary>
+	static Menu MenuScene()
+	{
+		Menu.isQuit = false;
+		GameObject go = new GameObject("Menu");
+		go.AddComponent<Rigidbody>();
+		go.AddComponent<AudioSource>();
+		Menu menu = go.AddComponent<Menu>();
+		menu.mySkin = Skin();
+		menu.buttonClick = new AudioClip { name = "click" };
+		menu.texQuit = new Texture();
+		new GameObject("unityad").AddComponent<newadd>().zoneId = "menu";
+		Host.Step();
+		return menu;
+	}
+
+	[Fact]
+	public void Job1_MoreShowsTheAd_EscapeAndNoLeaveTheMenu_PlayLoadsLevel1()
+	{
+		Menu menu = MenuScene();
+		Assert.Equal("True", PlayerPrefs.GetString("MusicOn"));
+		Click(0.93f, 0.18f);
+		Assert.Contains("Adunion4Unity.showInterstitial menu", Host.log);
+
+		Host.keysDown.Add(KeyCode.Escape);
+		Host.Step();
+		Assert.True(Drawn(menu.texQuit));
+		Click(0.68f, 0.65f);
+		Host.Step();
+		Assert.False(Drawn(menu.texQuit));
+		Assert.DoesNotContain("Application.Quit", Host.log);
+
+		Click(0.15f, 0.25f);
+		Assert.Contains("Handheld.StartActivityIndicator", Host.log);
+		Assert.Equal("click", Host.sounds[0].Value.name);
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.False(menu);
+	}
+
+	[Fact]
+	public void Job1_MusicStoredOffTurnsTheMenuAudioOff()
+	{
+		PlayerPrefs.SetString("MusicOn", "False");
+		Menu menu = MenuScene();
+		Assert.False(menu.audio.enabled);
+		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
+	}
+
+	[Fact]
+	public void Job15_ShowAdRequestsTheZonesInterstitial()
+	{
+		new GameObject("unityad").AddComponent<newadd>().zoneId = "zone7";
+		Host.Step();
+		Click(0.3f, 0.3f);
+		Assert.Contains("Adunion4Unity.showInterstitial zone7", Host.log);
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+using Xunit;
+
+public class WorldTests : SceneTest
+{
+	[Fact]
+	public void Job13_TankFollowsTheJoystickOnThePhone_AndTheVerticalAxisInTheEditor()
+	{
+		// Ground rising from 5 at z = 0 to 15 at z = 100.
+		Terrain terrain = new GameObject("Terrain").AddComponent<Terrain>();
+		terrain.terrainData.heightmapResolution = 2;
+		terrain.terrainData.size = new Vector3(100, 50, 100);
+		terrain.terrainData.SetHeights(0, 0, new float[,] { { 0.1f, 0.1f }, { 0.3f, 0.3f } });
+		TankMover tank = new GameObject("Tank").AddComponent<TankMover>();
+		tank.myJoystick = new GameObject("Joystick").AddComponent<MPJoystick>();
+		tank.transform.position = new Vector3(50, 0, 10);
+
+		Touch(new Vector2(100, 100), new Vector2(100, 200), 1);
+		Assert.InRange(tank.transform.position.z, 28f, 32f);
+		Assert.Equal(5 + tank.transform.position.z / 10, tank.transform.position.y, 3);
+
+		Host.platform = RuntimePlatform.WindowsEditor;
+		Host.axes["Vertical"] = -1;
+		float z = tank.transform.position.z;
+		Run(0.5f);
+		Assert.InRange(tank.transform.position.z, z - 10.5f, z - 9.5f);
+	}
+
+	[Fact]
+	public void Job13_RotateTowardPointTurnsTheObjectTowardTheTarget()
+	{
+		GameObject target = new GameObject("Target");
+		target.transform.position = new Vector3(10, 0, 0);
+		GameObject turret = new GameObject("Turret");
+		Host.Step();
+		RotatetowardsTarget.rotateTowardPoint(target, turret);
+		Assert.Equal(0.04f * Mathf.Rad2Deg, turret.transform.eulerAngles.y, 3);
+		for (int i = 0; i < 50; i++) RotatetowardsTarget.rotateTowardPoint(target, turret);
+		Assert.Equal(90, turret.transform.eulerAngles.y, 3);
+	}
+}
