@@ -14,7 +14,7 @@ public class LevelTests : SceneTest
 		PlayerFire1 panel = new GameObject("panel").AddComponent<PlayerFire1>();
 		panel.zombieCollection = collection;
 		panel.levelClear = new Texture();
-		panel.gameCleardSkin = Skin();
+		panel.gameCleardSkin = Scenes.Skin();
 		Host.scenes[3] = () => new GameObject("level 3");
 		status4.counter = 4;
 

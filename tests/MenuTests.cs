@@ -3,20 +3,12 @@ using Xunit;
 
 public class MenuTests : SceneTest
 {
-	/// <summary>The main menu: Menu on an object with a Rigidbody and an AudioSource, and the "unityad" object.</summary>
 	static Menu MenuScene()
 	{
 		Menu.isQuit = false;
-		GameObject go = new GameObject("Menu");
-		go.AddComponent<Rigidbody>();
-		go.AddComponent<AudioSource>();
-		Menu menu = go.AddComponent<Menu>();
-		menu.mySkin = Skin();
-		menu.buttonClick = new AudioClip { name = "click" };
-		menu.texQuit = new Texture();
-		new GameObject("unityad").AddComponent<newadd>().zoneId = "menu";
+		Scenes.Menu();
 		Host.Step();
-		return menu;
+		return (Menu)Object.FindObjectOfType(typeof(Menu));
 	}
 
 	[Fact]
@@ -25,7 +17,7 @@ public class MenuTests : SceneTest
 		Menu menu = MenuScene();
 		Assert.Equal("True", PlayerPrefs.GetString("MusicOn"));
 		Click(0.93f, 0.18f);
-		Assert.Contains("Adunion4Unity.showInterstitial menu", Host.log);
+		Assert.Contains("Adunion4Unity.showInterstitial " + ((newadd)Object.FindObjectOfType(typeof(newadd))).zoneId, Host.log);
 
 		Host.keysDown.Add(KeyCode.Escape);
 		Host.Step();

@@ -9,53 +9,10 @@ public class PlayerTests : SceneTest
 	public PlayerTests()
 	{
 		new GameObject("Terrain").AddComponent<Terrain>();
-		player = Player();
+		player = Scenes.Player();
 		body = player.transform;
 		BRILALINFps.isdie4 = false;
 		Host.Step();
-	}
-
-	/// <summary>The player as a level holds it: camera, arms, a rifle and a knife, HUD textures.</summary>
-	static BRILALINFps Player()
-	{
-		GameObject go = new GameObject("Player");
-		go.transform.position = new Vector3(0, 1, 0);
-		go.AddComponent<AudioSource>();
-		BRILALINFps fps = go.AddComponent<BRILALINFps>();
-		fps.PlayerCam = Child("Camera", go.transform, new Vector3(0, 0.6f, 0)).transform;
-		fps.PlayerCam.gameObject.AddComponent<Camera>();
-		fps.AxeArms = Child("Arms", fps.PlayerCam, Vector3.zero).transform;
-		fps.Weapon1R = Child("Rifle", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
-		fps.Weapon2R = Child("Knife", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
-		fps.Arm1R = Child("Arm1", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
-		fps.Arm2R = Child("Arm2", fps.AxeArms, Vector3.zero).AddComponent<Renderer>();
-		fps.Weapon2R.enabled = false;
-		fps.Sparkle = new GameObject("Sparkle");
-		fps.blood = new GameObject("blood");
-		BRILALINFps.WeaponClass rifle = new BRILALINFps.WeaponClass { firearms = true, fireRate = 0.1f, bulletperClip = 3, WeaponPower = 2 };
-		rifle.Muzzle = Child("Muzzle", fps.Weapon1R.transform, Vector3.zero).AddComponent<Renderer>();
-		rifle.shootSound = new AudioClip { name = "shot" };
-		rifle.WeaponBulletGUI = Textures("clips", 4);
-		BRILALINFps.WeaponClass knife = new BRILALINFps.WeaponClass { WeaponBulletGUI = Textures("knife", 1) };
-		fps.WeaponList = new[] { rifle, knife };
-		fps.BRILALINControl.LifeCounterGUI = Textures("life", 20);
-		fps.BRILALINControl.CrossHairGUI = Textures("crosshair", 11);
-		return fps;
-	}
-
-	static GameObject Child(string name, Transform parent, Vector3 localPosition)
-	{
-		GameObject child = new GameObject(name);
-		child.transform.parent = parent;
-		child.transform.localPosition = localPosition;
-		return child;
-	}
-
-	static Texture[] Textures(string name, int count)
-	{
-		Texture[] textures = new Texture[count];
-		for (int i = 0; i < count; i++) textures[i] = new Texture { name = name + i };
-		return textures;
 	}
 
 	/// <summary>A slide: down at from, then moved by step every frame for that many frames.</summary>
@@ -98,16 +55,19 @@ public class PlayerTests : SceneTest
 
 		Host.touches = new[] { new Touch { position = new Vector2(700, 80), phase = TouchPhase.Began } };
 		Host.Step();
-		Host.touches = new Touch[0];
+		Host.touches[0].phase = TouchPhase.Stationary;
+		while (hits.powers.Count < 4) Host.Step();
+		Host.touches[0].phase = TouchPhase.Ended;
 		Host.Step();
+		Host.touches = new Touch[0];
 
 		Assert.True(BRILALINFps.isdie4);
-		Assert.Equal(new[] { 2 }, hits.powers.ToArray());
-		Assert.Equal(2, player.WeaponList[0].bulletinMagasine);
+		Assert.Equal(new[] { 2, 2, 2, 2 }, hits.powers.ToArray());
+		Assert.Equal(26, player.WeaponList[0].bulletinMagasine);
 		Assert.NotNull(GameObject.Find("Sparkle(Clone)"));
 		Assert.NotNull(GameObject.Find("blood(Clone)"));
 		Assert.Equal("shot", Host.sounds[0].Value.name);
-		Assert.Equal("crosshair7", player.BRILALINControl.GUIObject.CrossHairGui.name);
+		Assert.Equal("crosshair9", player.BRILALINControl.GUIObject.CrossHairGui.name);
 	}
 
 	[Fact]
@@ -117,15 +77,15 @@ public class PlayerTests : SceneTest
 		Host.touches = new[] { new Touch { position = new Vector2(700, 80), phase = TouchPhase.Began } };
 		Host.Step();
 		Host.touches[0].phase = TouchPhase.Stationary;
-		for (int frames = 0; rifle.bulletinMagasine > 0 && frames < 100; frames++) Host.Step();
+		for (int frames = 0; rifle.bulletinMagasine > 0 && frames < 500; frames++) Host.Step();
 		Host.touches[0].phase = TouchPhase.Ended;
 		Host.Step();
 		Host.touches = new Touch[0];
 		Run(1.9f);
 		Assert.Equal(0, rifle.bulletinMagasine);
 		Run(0.2f);
-		Assert.Equal(3, rifle.bulletinMagasine);
-		Assert.Equal(6, rifle.bulletleft);
+		Assert.Equal(30, rifle.bulletinMagasine);
+		Assert.Equal(60, rifle.bulletleft);
 
 		Touch(new Vector2(700, 420), new Vector2(400, 420), 0);
 		Assert.True(player.BRILALINControl.HideCrossHair);

@@ -43,11 +43,6 @@ public abstract class SceneTest
 		Host.touches = new Touch[0];
 	}
 
-	protected static GUISkin Skin()
-	{
-		return new GUISkin { customStyles = new[] { new GUIStyle(), new GUIStyle(), new GUIStyle(), new GUIStyle(), new GUIStyle() } };
-	}
-
 	protected static bool Drawn(Texture texture)
 	{
 		return Host.draws.Exists(d => d.Value == texture);
