@@ -69,7 +69,7 @@ public static class Scenes
 	}
 
 	/// <summary>A soldier standing on the ground that far ahead, with its death handler and behaviours.</summary>
-	static GameObject Soldier<TStatus>(string tag, float distance) where TStatus : Component
+	public static GameObject Soldier<TStatus>(string tag, float distance) where TStatus : Component
 	{
 		GameObject go = new GameObject("Soldier " + tag);
 		go.tag = tag;

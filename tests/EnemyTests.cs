@@ -50,4 +50,25 @@ public class EnemyTests : SceneTest
 		Run(0.2f);
 		Assert.False(creature);
 	}
+
+	[Fact]
+	public void Job7_RaisedIsdie5MakesItsSoldierFallScoreOnceAndGo()
+	{
+		GameObject soldier = Scenes.Soldier<status5>("enemy5", 10);
+		status5 status = soldier.GetComponent<status5>();
+		GamePlay.score = 0;
+		BRILALINFps.isdie5 = true;
+		Host.Step();
+		Assert.True(soldier.animation.IsPlaying("Daying_on_back"));
+		Assert.False(status.patrolBehaviour.enabled || status.marine.enabled || status.activHit.enabled);
+		Assert.Equal(1, GamePlay.score);
+		Assert.False(BRILALINFps.isdie5);
+		Assert.Equal(2, Host.sounds.Count);
+
+		Run(1.1f);
+		Assert.True(soldier);
+		Run(0.2f);
+		Assert.False(soldier);
+		Assert.Equal(1, GamePlay.score);
+	}
 }

@@ -51,4 +51,16 @@ public class MenuTests : SceneTest
 		Click(0.3f, 0.3f);
 		Assert.Contains("Adunion4Unity.showInterstitial zone7", Host.log);
 	}
+
+	[Fact]
+	public void Job2_SecondMenuShowsItsAds_PlayLoadsLevel1_SupportOpensTheDeveloperPage()
+	{
+		new GameObject("Menu2").AddComponent<menu2>().skins = Scenes.Skin();
+		Host.Step();
+		Assert.Equal(new[] { "Adunion4Unity.showBannerAd TopLeft", "Adunion4Unity.showInterstitial 2" }, Host.log.ToArray());
+		Click(0.2f, 0.6f);
+		Assert.StartsWith("Application.OpenURL https://play.google.com/store/apps/developer?id=", Host.log[2]);
+		Click(0.2f, 0.3f);
+		Assert.Equal(1, Application.loadedLevel);
+	}
 }

@@ -56,7 +56,7 @@ public class PlayerTests : SceneTest
 		Host.touches = new[] { new Touch { position = new Vector2(700, 80), phase = TouchPhase.Began } };
 		Host.Step();
 		Host.touches[0].phase = TouchPhase.Stationary;
-		while (hits.powers.Count < 4) Host.Step();
+		for (int frames = 0; hits.powers.Count < 4 && frames < 100; frames++) Host.Step();
 		Host.touches[0].phase = TouchPhase.Ended;
 		Host.Step();
 		Host.touches = new Touch[0];

@@ -16,10 +16,16 @@ public abstract class SceneTest
 		Host.prefsPath = Path.GetTempFileName();
 	}
 
-	/// <summary>Steps frames for about that many seconds.</summary>
+	/// <summary>Steps frames for that many seconds.</summary>
 	protected static void Run(float seconds)
 	{
-		for (float t = 0; t < seconds; t += 0.02f) Host.Step();
+		RunTo(Time.time + seconds);
+	}
+
+	/// <summary>Steps frames until the game's clock reaches that time.</summary>
+	protected static void RunTo(float time)
+	{
+		while (Time.time < time) Host.Step();
 	}
 
 	protected static void Click(float x, float y)
@@ -41,6 +47,12 @@ public abstract class SceneTest
 		Host.touches[0].phase = TouchPhase.Ended;
 		Host.Step();
 		Host.touches = new Touch[0];
+	}
+
+	/// <summary>1 for each active object, 0 for each inactive one, in order.</summary>
+	protected static string Active(params GameObject[] objects)
+	{
+		return string.Concat(System.Array.ConvertAll(objects, o => o.activeSelf ? "1" : "0"));
 	}
 
 	protected static bool Drawn(Texture texture)

@@ -15,9 +15,13 @@ public class WorldTests : SceneTest
 		tank.myJoystick = new GameObject("Joystick").AddComponent<MPJoystick>();
 		tank.transform.position = new Vector3(50, 0, 10);
 
-		Touch(new Vector2(100, 100), new Vector2(100, 200), 1);
-		Assert.InRange(tank.transform.position.z, 28f, 32f);
+		// Up by 30 pixels of the 48 that make a full axis on this screen: 0.625 of full speed.
+		Touch(new Vector2(100, 300), new Vector2(100, 330), 1);
+		Assert.InRange(tank.transform.position.z, 22f, 24.5f);
 		Assert.Equal(5 + tank.transform.position.z / 10, tank.transform.position.y, 3);
+		float stopped = tank.transform.position.z;
+		Run(0.5f);
+		Assert.Equal(stopped, tank.transform.position.z);
 
 		Host.platform = RuntimePlatform.WindowsEditor;
 		Host.axes["Vertical"] = -1;
