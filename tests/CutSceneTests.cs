@@ -106,4 +106,45 @@ public class CutSceneTests : SceneTest
 		Assert.Same(own, Host.sounds[3].Key);
 		Assert.Same(sounds.zombieAttack2, Host.sounds[3].Value);
 	}
+
+	[Fact]
+	public void Job10_OpeningSequenceAndJeepwait1HandOverAt12_3s_HeliwaitAt19s()
+	{
+		OpeningSequence opening = new GameObject("OpeningSequence").AddComponent<OpeningSequence>();
+		opening.soliers = new GameObject("Soldiers");
+		opening.enemies = new GameObject("Enemies");
+		opening.FirstCamera = new GameObject("FirstCamera");
+		opening.SecondCamera = new GameObject("SecondCamera");
+		opening.playermobile = new GameObject("Player");
+		jeepwait1 jeep = new GameObject("jeepwait1").AddComponent<jeepwait1>();
+		jeep.jeep = new GameObject("Jeep");
+		jeep.FirstCamera = new GameObject("FirstCamera");
+		jeep.SecondCamera = new GameObject("SecondCamera");
+		jeep.ThirdCamera = new GameObject("ThirdCamera");
+		jeep.playermobile = new GameObject("Player");
+		heliwait heli = new GameObject("heliwait").AddComponent<heliwait>();
+		heli.enemystatic = new GameObject("Enemy");
+		heli.enemystatic2 = new GameObject("Enemy2");
+		heli.heli = new GameObject("Heli");
+		heli.cam1 = new GameObject("Camera1");
+		heli.cam2 = new GameObject("Camera2");
+		heli.playermobile = new GameObject("Player");
+
+		// The players of OpeningSequence, jeepwait1 and heliwait, then OpeningSequence's cameras and enemies.
+		Host.Step();
+		Assert.Equal("000" + "100", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		RunTo(6.4f);
+		Assert.Equal("000" + "010", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		RunTo(12.2f);
+		Assert.Equal("000" + "010", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		RunTo(12.4f);
+		Assert.Equal("110" + "001", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		Assert.False(opening.soliers.activeSelf);
+		RunTo(15.1f);
+		Assert.Equal("111", Active(heli.enemystatic, heli.enemystatic2, heli.cam1));
+		RunTo(16.4f);
+		Assert.False(jeep.jeep);
+		RunTo(19.1f);
+		Assert.Equal("1" + "000", Active(heli.playermobile, heli.heli, heli.enemystatic, heli.cam2));
+	}
 }

@@ -7,21 +7,11 @@ public class EnemyTests : SceneTest
 	public void Job8_Status2DiesOnce_AndItsRagdollPoseTargetsTheActionCamera()
 	{
 		AS_ActionCamera actionCamera = new GameObject("ActionCamera").AddComponent<AS_ActionCamera>();
-		GameObject creature = new GameObject("Creature");
-		creature.tag = "enemy";
-		creature.AddComponent<Animation>();
-		Status2 status = creature.AddComponent<Status2>();
-		status.deadbody = new GameObject[0];
-		status.enemyDie = new AnimationClip { name = "die" };
-		status.DieOnBelt = new AnimationClip { name = "dieOnBelt" };
-		status.patrolBehaviour = creature.AddComponent<PatrolBehavior>();
-		status.marine = creature.AddComponent<MarineTroopHitDownToRun>();
-		status.activationCode = creature.AddComponent<ActivationCodeHitDown>();
-		new GameObject("Mesh").AddComponent<SkinnedMeshRenderer>().transform.parent = creature.transform;
+		GameObject creature = Creature<Status2>();
+		Status2 status = creature.GetComponent<Status2>();
 		GameObject root = new GameObject("Root");
 		root.transform.parent = creature.transform;
 		root.transform.localPosition = new Vector3(0, 1, 0);
-		status.dianaRegDoll = new GameObject("Ragdoll");
 		status.dianaRegDoll.SetActive(false);
 		GameObject ragdollRoot = new GameObject("Root");
 		ragdollRoot.AddComponent<Rigidbody>();
@@ -70,5 +60,59 @@ public class EnemyTests : SceneTest
 		Run(0.2f);
 		Assert.False(soldier);
 		Assert.Equal(1, GamePlay.score);
+
+		// status4 also counts its removal.
+		GameObject other = Scenes.Soldier<status4>("enemy4", 10);
+		status4.counter = 0;
+		BRILALINFps.isdie4 = true;
+		Run(1.3f);
+		Assert.False(other);
+		Assert.Equal(1, status4.counter);
+	}
+
+	[Fact]
+	public void Job8_OnTheBeltOnlyTheBeltClipStarts_DeadIndexScores10_Status3GoesAfter3_7s()
+	{
+		GameObject belt = Creature<Status2>();
+		belt.animation.Play("MG_run");
+		belt.GetComponent<Status2>().ApplyDamage(100, Vector3.zero);
+		Assert.True(belt.animation.IsPlaying("dieOnBelt"));
+		Assert.False(belt.animation.IsPlaying("die"));
+		Assert.True(belt.GetComponent<PatrolBehavior>().enabled);
+		Assert.Equal("enemy", belt.tag);
+
+		GameObject bird = Creature<Status3>();
+		GamePlay.score = 0;
+		bird.GetComponent<Status3>().ApplyDamage(100, Vector3.zero, 0);
+		Assert.Equal(10, GamePlay.score);
+		Assert.True(bird.animation.IsPlaying("die"));
+		Assert.False(bird.GetComponent<AI_Birds>().enabled);
+		Run(3.6f);
+		Assert.True(bird);
+		Run(0.2f);
+		Assert.False(bird);
+		Assert.True(belt);
+	}
+
+	/// <summary>A creature with its death clips, behaviours and skinned mesh, and Status2's ragdoll.</summary>
+	static GameObject Creature<TStatus>() where TStatus : Component
+	{
+		GameObject go = new GameObject("Creature");
+		go.tag = "enemy";
+		go.AddComponent<Animation>();
+		new GameObject("Mesh").AddComponent<SkinnedMeshRenderer>().transform.parent = go.transform;
+		dynamic status = go.AddComponent<TStatus>();
+		status.deadbody = new GameObject[0];
+		status.enemyDie = new AnimationClip { name = "die" };
+		status.DieOnBelt = new AnimationClip { name = "dieOnBelt" };
+		status.patrolBehaviour = go.AddComponent<PatrolBehavior>();
+		status.activationCode = go.AddComponent<ActivationCodeHitDown>();
+		if (status is Status2)
+		{
+			status.marine = go.AddComponent<MarineTroopHitDownToRun>();
+			status.dianaRegDoll = new GameObject("Ragdoll");
+		}
+		else status.marine = go.AddComponent<AI_Birds>();
+		return go;
 	}
 }

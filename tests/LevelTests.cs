@@ -34,4 +34,43 @@ public class LevelTests : SceneTest
 		Assert.False(panel);
 		Assert.NotNull(GameObject.Find("level 3"));
 	}
+
+	[Fact]
+	public void Job9_RestartReloadsTheLevel_PlayerFire6SavesAndItsButtonsLoadLevels1SameAnd0()
+	{
+		Host.scenes[2] = () =>
+		{
+			PlayerFire1 panel = new GameObject("PlayerFire1").AddComponent<PlayerFire1>();
+			panel.zombieCollection = new GameObject("zombieCollection");
+			panel.gameCleardSkin = Scenes.Skin();
+		};
+		Application.LoadLevel(2);
+		Host.Step();
+		GameObject first = GameObject.Find("PlayerFire1");
+		status4.counter = 2;
+		Click(0.48f, 0.3f);
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(0, status4.counter);
+		Assert.False(first);
+		Assert.NotNull(GameObject.Find("PlayerFire1"));
+
+		Host.scenes[5] = () =>
+		{
+			PlayerFire6 panel = new GameObject("PlayerFire6").AddComponent<PlayerFire6>();
+			panel.zombieCollection = new GameObject("zombieCollection");
+			panel.gameCleardSkin = Scenes.Skin();
+		};
+		foreach (int[] button in new[] { new[] { 30, 1 }, new[] { 48, 5 }, new[] { 66, 0 } })
+		{
+			Application.LoadLevel(5);
+			AudioListener.volume = 0;
+			Host.Step();
+			Host.Step();
+			Assert.True(PlayerFire6.goToNext);
+			Assert.Equal("true", PlayerPrefs.GetString("level5cleared"));
+			Click(button[0] / 100f, 0.55f);
+			Assert.Equal(button[1], Application.loadedLevel);
+			Assert.Equal(button[1] == 0 ? 0 : 1, AudioListener.volume);
+		}
+	}
 }

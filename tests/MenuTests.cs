@@ -63,4 +63,48 @@ public class MenuTests : SceneTest
 		Click(0.2f, 0.3f);
 		Assert.Equal(1, Application.loadedLevel);
 	}
+
+	[Fact]
+	public void Job1_CloseClearsItsFlag_SupportOpensTheStoreOffTheWindowsEditor_YesQuits()
+	{
+		Menu menu = MenuScene();
+		Click(0.75f, 0.24f);
+		Assert.False(menu.closeDialog);
+
+		Host.platform = RuntimePlatform.WindowsEditor;
+		Click(0.15f, 0.5f);
+		Assert.DoesNotContain(Host.log, line => line.StartsWith("Application.OpenURL"));
+		Host.platform = RuntimePlatform.Android;
+		Click(0.15f, 0.5f);
+		Assert.Contains(Host.log, line => line.StartsWith("Application.OpenURL https://play.google.com/store/apps/dev?id="));
+
+		Host.keysDown.Add(KeyCode.Escape);
+		Host.Step();
+		Click(0.3f, 0.65f);
+		Assert.Contains("Application.Quit", Host.log);
+	}
+
+	[Fact]
+	public void Job15_AddsttestButtonsCallTheAdSdk_ShareCallsTheAndroidPlugins()
+	{
+		new GameObject("addsttest").AddComponent<addsttest>();
+		Host.Step();
+		foreach (float x in new[] { 0.29f, 0.45f, 0.6f, 0.7f, 0.85f }) Click(x, 0.75f);
+		Assert.Equal(new[] { "Adunion4Unity.showInterstitial 1", "Adunion4Unity.showInterstitial 2", "Adunion4Unity.setHandleName 3",
+			"Adunion4Unity.setHandleName 1", "Adunion4Unity.setHandleName -1" }, Host.log.ToArray());
+
+		Host.log.Clear();
+		Share.InitializeAdmob();
+		Share.DisplayAdmob();
+		Share.HideAllAds();
+		Share.share();
+		Share.leadBoltWall();
+		Assert.EndsWith(".instance().initializeAdMob(YOUR_ADMOB_ID)", Host.log[2]);
+		Assert.EndsWith(".instance().showAdMob()", Host.log[3]);
+		Assert.EndsWith(".instance().hideAdMob()", Host.log[4]);
+		Assert.EndsWith(".instance().hideInMobi()", Host.log[5]);
+		Assert.EndsWith(".instance().ShareOnClick()", Host.log[8]);
+		Assert.Equal("new com.unity.wrapper.LeadBoltUnity(com.unity3d.player.UnityPlayer.currentActivity)", Host.log[11]);
+		Assert.Equal("com.unity.wrapper.LeadBoltUnity.loadAd(YOUR_LEADBOLT_WALL_ID)", Host.log[12]);
+	}
 }

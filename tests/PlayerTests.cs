@@ -44,6 +44,40 @@ public class PlayerTests : SceneTest
 	}
 
 	[Fact]
+	public void Job3_TiltTurnsInAccelerometerMode_GyroscopeModeFollowsTheAttitude()
+	{
+		BRILALINFps tilted = Scenes.Player();
+		tilted.RotateControl = BRILALINFps.RotateC.Accelerometer;
+		BRILALINFps gyro = Scenes.Player();
+		gyro.RotateControl = BRILALINFps.RotateC.gyroscope;
+		// Tilted to the right, and the phone held upright.
+		Host.acceleration = new Vector3(-0.5f, -0.2f, 0);
+		Host.attitude = Quaternion.AngleAxis(90, Vector3.right);
+		Run(2);
+		Assert.InRange(tilted.transform.eulerAngles.y, 20f, 30f);
+		Assert.True(Input.gyro.enabled);
+		Assert.Equal(90, gyro.transform.eulerAngles.y, 1);
+		Assert.Equal(0, gyro.PlayerCam.localRotation.eulerAngles.x, 1);
+
+		// Turned 30 degrees to the left about the vertical.
+		Host.attitude = Quaternion.AngleAxis(30, Vector3.forward) * Host.attitude;
+		Run(2);
+		Assert.Equal(60, gyro.transform.eulerAngles.y, 1);
+	}
+
+	[Fact]
+	public void Job3_GyroscopeModeFallsBackToClassicWithoutAGyroscope()
+	{
+		Host.supportsGyroscope = false;
+		BRILALINFps fallback = Scenes.Player();
+		fallback.RotateControl = BRILALINFps.RotateC.gyroscope;
+		Slide(new Vector2(500, 250), new Vector2(20, 0), 10);
+		Run(1);
+		Assert.Equal(BRILALINFps.RotateC.Classic, fallback.RotateControl);
+		Assert.InRange(fallback.transform.eulerAngles.y, 30f, 45f);
+	}
+
+	[Fact]
 	public void Job4_FireHitsTheTaggedEnemyUnderTheCrosshair()
 	{
 		GameObject enemy = new GameObject("Soldier");
@@ -98,6 +132,26 @@ public class PlayerTests : SceneTest
 	}
 
 	[Fact]
+	public void Job5_AShortWeaponTouchReloads_AimingNarrowsTheViewAndHalvesTurning()
+	{
+		BRILALINFps.WeaponClass rifle = player.WeaponList[0];
+		Touch(new Vector2(700, 80), new Vector2(700, 80), 0.1f);
+		Assert.Equal(29, rifle.bulletinMagasine);
+		Touch(new Vector2(700, 420), new Vector2(700, 420), 0);
+		Run(2.1f);
+		Assert.Equal(30, rifle.bulletinMagasine);
+		Assert.Equal(89, rifle.bulletleft);
+
+		Touch(new Vector2(600, 60), new Vector2(600, 60), 0);
+		Run(1);
+		Assert.InRange(player.PlayerCam.camera.fieldOfView, 34f, 34.5f);
+		Assert.True(player.BRILALINControl.HideCrossHair);
+		Slide(new Vector2(500, 250), new Vector2(20, 0), 10);
+		Run(2);
+		Assert.InRange(body.eulerAngles.y, 18f, 19f);
+	}
+
+	[Fact]
 	public void Job6_HitsWaitTimeBeforeHitAgain_AndAHealthPickupIsTaken()
 	{
 		Texture[] life = player.BRILALINControl.LifeCounterGUI;
@@ -114,6 +168,26 @@ public class PlayerTests : SceneTest
 		Touch(new Vector2(100, 100), new Vector2(100, 200), 0.3f);
 		Assert.False(pickup);
 		Assert.Equal(life[19], player.BRILALINControl.GUIObject.LifeGUI);
+	}
+
+	[Fact]
+	public void Job6_ABulletPickupAddsAClipOnlyBelowTheMaximum()
+	{
+		BRILALINFps.WeaponClass rifle = player.WeaponList[0];
+		GameObject pickup = new GameObject("BulletUp");
+		pickup.tag = "BulletUp";
+		pickup.transform.position = new Vector3(0, 1, 2);
+		pickup.AddComponent<CapsuleCollider>().isTrigger = true;
+		Touch(new Vector2(100, 100), new Vector2(100, 200), 0.1f);
+		Assert.Equal(90, rifle.bulletleft);
+
+		Touch(new Vector2(700, 80), new Vector2(700, 80), 4);
+		Run(2);
+		Assert.Equal(60, rifle.bulletleft);
+		pickup.transform.position = body.position + new Vector3(0, 0, 2);
+		Touch(new Vector2(100, 100), new Vector2(100, 200), 0.1f);
+		Assert.Equal(90, rifle.bulletleft);
+		Assert.Equal("clips3", player.BRILALINControl.GUIObject.WeaponGUI.name);
 	}
 }
 

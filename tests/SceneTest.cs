@@ -13,6 +13,7 @@ public abstract class SceneTest
 	{
 		Host.Reset();
 		Host.platform = RuntimePlatform.Android;
+		Host.supportsGyroscope = true;
 		Host.prefsPath = Path.GetTempFileName();
 	}
 

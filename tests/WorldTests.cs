@@ -42,4 +42,25 @@ public class WorldTests : SceneTest
 		for (int i = 0; i < 50; i++) RotatetowardsTarget.rotateTowardPoint(target, turret);
 		Assert.Equal(90, turret.transform.eulerAngles.y, 3);
 	}
+
+	[Fact]
+	public void Job13_MoversTurnDriveAndSnap()
+	{
+		ContinuousRotator rotator = new GameObject("Rotator").AddComponent<ContinuousRotator>();
+		rotatevehcle vehicle = new GameObject("Vehicle").AddComponent<rotatevehcle>();
+		PlayerSetHeight player = new GameObject("Player").AddComponent<PlayerSetHeight>();
+		player.transform.position = new Vector3(10, 6.2f, 40);
+
+		Host.Step();
+		Assert.Equal("(903.6, 5.9, 40.0)", player.transform.position.ToString());
+		RunTo(10);
+		Assert.Equal(10, rotator.transform.eulerAngles.y, 1);
+		Assert.Equal(-90, vehicle.transform.position.z, 0);
+		Assert.Equal(0, vehicle.transform.eulerAngles.y);
+		RunTo(10.1f);
+		Assert.InRange(vehicle.transform.eulerAngles.y, 2f, 20f);
+		Assert.True(vehicle.stop);
+		RunTo(11.1f);
+		Assert.False(vehicle.stop);
+	}
 }
