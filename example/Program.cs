@@ -18,21 +18,21 @@ public static class Program
 		Host.scenes[0] = Scenes.Menu;
 		Host.scenes[1] = Scenes.Level;
 		Application.LoadLevel(0);
-		Step(1);
+		Step();
 
 		Console.WriteLine("> click Play");
 		Click(0.15f, 0.25f);
-		Step(1);
-		while (GameObject.Find("Player") == null) Step(1);
+		Step();
+		while (GameObject.Find("Player") == null) Step();
 		Console.WriteLine("> the player has control at " + Time.time.ToString("F1") + " s; fire held");
 
 		// The fire control, with each soldier in turn under the crosshair: the second stands behind the first.
 		Host.touches = new[] { new Touch { position = new Vector2(0.9f * Screen.width, 0.17f * Screen.height), phase = TouchPhase.Began } };
-		Step(1);
+		Step();
 		Host.touches[0].phase = TouchPhase.Stationary;
-		for (int frame = 0; !panelShown && frame < 1000; frame++) Step(1);
+		for (int frame = 0; !panelShown && frame < 1000; frame++) Step();
 		Host.touches[0].phase = TouchPhase.Ended;
-		Step(1);
+		Step();
 		Host.touches = new Touch[0];
 		Console.WriteLine("shots fired: " + Host.sounds.FindAll(s => s.Value.name == "shot").Count + ", status4.counter: " + status4.counter);
 
@@ -44,24 +44,21 @@ public static class Program
 	static void Click(float x, float y)
 	{
 		Host.click = new Vector2(x * Screen.width, y * Screen.height);
-		Step(1);
+		Step();
 	}
 
-	static void Step(int frames)
+	static void Step()
 	{
-		for (int i = 0; i < frames; i++)
+		Host.Step();
+		if (Application.loadedLevel != level)
 		{
-			Host.Step();
-			if (Application.loadedLevel != level)
-			{
-				level = Application.loadedLevel;
-				Console.WriteLine("level " + level + " loaded");
-			}
-			if (!panelShown && Host.draws.Exists(d => d.Value != null && d.Value.name == "levelClear"))
-			{
-				panelShown = true;
-				Console.WriteLine("the level-cleared panel is drawn at " + Time.time.ToString("F1") + " s");
-			}
+			level = Application.loadedLevel;
+			Console.WriteLine("level " + level + " loaded");
+		}
+		if (!panelShown && Host.draws.Exists(d => d.Value != null && d.Value.name == "levelClear"))
+		{
+			panelShown = true;
+			Console.WriteLine("the level-cleared panel is drawn at " + Time.time.ToString("F1") + " s");
 		}
 	}
 }

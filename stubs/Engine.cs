@@ -75,7 +75,7 @@ namespace UnityEngine
 		public static bool supportsGyroscope { get { return Host.supportsGyroscope; } }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	/// <summary>A finger on the screen; position in pixels from the bottom-left.</summary>
@@ -146,7 +146,7 @@ namespace UnityEngine
 	}
 
 	public class AnimationClip : Object { }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum PlayMode { StopSameLayer = 0 }
 
 	public class AnimationState
 	{
@@ -175,7 +175,7 @@ namespace UnityEngine
 		{
 			AnimationState played = this[animation];
 			foreach (AnimationState state in states.Values)
-				if (mode == PlayMode.StopAll || state.layer == played.layer) state.playing = false;
+				if (state.layer == played.layer) state.playing = false;
 			played.playing = true;
 			return true;
 		}
@@ -191,7 +191,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer { }
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0 }
+	public enum AndroidActivityIndicatorStyle { Large = 0 }
 
 	public static class Handheld
 	{
