@@ -18,18 +18,19 @@ public class CutSceneTests : SceneTest
 		GameObject jeep = cut.jeep = new GameObject("Jeep");
 
 		// Cameras 1, 2, 3, then the player, the soldiers and an enemy.
+		GameObject[] watched = { first, second, third, player, soldiers, enemy };
 		Host.Step();
-		Assert.Equal("100001", Active(first, second, third, player, soldiers, enemy));
+		Assert.Equal("100001", Active(watched));
 		RunTo(6.9f);
-		Assert.Equal("100001", Active(first, second, third, player, soldiers, enemy));
+		Assert.Equal("100001", Active(watched));
 		RunTo(7.1f);
-		Assert.Equal("010001", Active(first, second, third, player, soldiers, enemy));
+		Assert.Equal("010001", Active(watched));
 		RunTo(11.4f);
-		Assert.Equal("011001", Active(first, second, third, player, soldiers, enemy));
+		Assert.Equal("011001", Active(watched));
 		RunTo(12.4f);
-		Assert.Equal("010101", Active(first, second, third, player, soldiers, enemy));
+		Assert.Equal("010101", Active(watched));
 		RunTo(13.4f);
-		Assert.Equal("000110", Active(first, second, third, player, soldiers, enemy));
+		Assert.Equal("000110", Active(watched));
 		Assert.False(cut.enemy2.activeSelf || cut.enemy3.activeSelf);
 		RunTo(16.2f);
 		Assert.True(jeep);
@@ -131,14 +132,15 @@ public class CutSceneTests : SceneTest
 		heli.playermobile = new GameObject("Player");
 
 		// The players of OpeningSequence, jeepwait1 and heliwait, then OpeningSequence's cameras and enemies.
+		GameObject[] watched = { opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies };
 		Host.Step();
-		Assert.Equal("000" + "100", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		Assert.Equal("000" + "100", Active(watched));
 		RunTo(6.4f);
-		Assert.Equal("000" + "010", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		Assert.Equal("000" + "010", Active(watched));
 		RunTo(12.2f);
-		Assert.Equal("000" + "010", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		Assert.Equal("000" + "010", Active(watched));
 		RunTo(12.4f);
-		Assert.Equal("110" + "001", Active(opening.playermobile, jeep.playermobile, heli.playermobile, opening.FirstCamera, opening.SecondCamera, opening.enemies));
+		Assert.Equal("110" + "001", Active(watched));
 		Assert.False(opening.soliers.activeSelf);
 		RunTo(15.1f);
 		Assert.Equal("111", Active(heli.enemystatic, heli.enemystatic2, heli.cam1));
