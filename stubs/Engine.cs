@@ -117,8 +117,13 @@ namespace UnityEngine
 	{
 		public static GUISkin skin;
 
-		/// <summary>True in the OnGUI pass whose click falls inside position.</summary>
-		public static bool Button(Rect position, string text) { return Host.click.HasValue && position.Contains(Host.click.Value); }
+		/// <summary>True in the OnGUI pass whose click falls inside position, for the first such button only: it takes the click.</summary>
+		public static bool Button(Rect position, string text)
+		{
+			if (!Host.click.HasValue || !position.Contains(Host.click.Value)) return false;
+			Host.click = null;
+			return true;
+		}
 		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
 		public static void DrawTexture(Rect position, Texture image) { Host.draws.Add(new KeyValuePair<Rect, Texture>(position, image)); }
 	}

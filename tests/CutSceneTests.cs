@@ -42,8 +42,10 @@ public class CutSceneTests : SceneTest
 	public void Job11_HeliFliesBelowItsTarget_DepartsAt10s_EnemiesJumpOutAt11s()
 	{
 		HeliAI heli = new GameObject("Heli").AddComponent<HeliAI>();
+		// Toward lower coordinates, where a per-axis cap would take the longer step.
+		Vector3 start = heli.transform.position = new Vector3(50, 30, 0);
 		heli.target = new GameObject("Target").transform;
-		heli.target.position = new Vector3(0, 20, 50);
+		heli.target.position = new Vector3(0, 20, 0);
 		heli.verticalDistance = 5;
 		heli.maxMovementSpeed = 10;
 		HeliAIReturn.heliDepart = HeliAI.heliEnemiesJumpOut = false;
@@ -51,7 +53,7 @@ public class CutSceneTests : SceneTest
 		Host.Step();
 		Assert.True(HeliAI.heliArrival);
 		Run(1);
-		Assert.InRange(heli.transform.position.magnitude, 9.5f, 10.5f);
+		Assert.InRange(Vector3.Distance(heli.transform.position, start), 9.5f, 10.5f);
 		RunTo(9.9f);
 		Assert.True(HeliAI.heliArrival);
 		Assert.False(HeliAIReturn.heliDepart);
@@ -61,7 +63,7 @@ public class CutSceneTests : SceneTest
 		Assert.False(HeliAI.heliEnemiesJumpOut);
 		RunTo(11.1f);
 		Assert.True(HeliAI.heliEnemiesJumpOut);
-		Assert.InRange(Vector3.Distance(heli.transform.position, new Vector3(0, 15, 50)), 0, 0.5f);
+		Assert.InRange(Vector3.Distance(heli.transform.position, new Vector3(0, 15, 0)), 0, 0.5f);
 	}
 
 	[Fact]

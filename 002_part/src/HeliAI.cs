@@ -40,7 +40,7 @@ public class HeliAI : MonoBehaviour {
 		// Aims below the target, e.g. a target at y 20 with verticalDistance 5 gives a goal at y
 		// 15.
 		dir.y -= verticalDistance;
-		transform.position += Vector3.Min (dir * Time.deltaTime,dir.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude (dir, maxMovementSpeed) * Time.deltaTime;
 
 		print (Vector3.Distance (target.position, gameObject.transform.position));
 
