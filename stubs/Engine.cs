@@ -128,7 +128,10 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image) { Host.draws.Add(new KeyValuePair<Rect, Texture>(position, image)); }
 	}
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		public float length;
+	}
 
 	public class AudioSource : Behaviour
 	{

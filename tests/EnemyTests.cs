@@ -71,15 +71,16 @@ public class EnemyTests : SceneTest
 	}
 
 	[Fact]
-	public void Job8_OnTheBeltOnlyTheBeltClipStarts_DeadIndexScores10_Status3GoesAfter3_7s()
+	public void Job8_OnTheBeltTheBeltClipStartsAndItStillGoes_DeadIndexScores10_Status3GoesAfter3_7s()
 	{
+		AS_ActionCamera actionCamera = new GameObject("ActionCamera").AddComponent<AS_ActionCamera>();
 		GameObject belt = Creature<Status2>();
 		belt.animation.Play("MG_run");
 		belt.GetComponent<Status2>().ApplyDamage(100, Vector3.zero);
 		Assert.True(belt.animation.IsPlaying("dieOnBelt"));
 		Assert.False(belt.animation.IsPlaying("die"));
-		Assert.True(belt.GetComponent<PatrolBehavior>().enabled);
-		Assert.Equal("enemy", belt.tag);
+		Assert.False(belt.GetComponent<PatrolBehavior>().enabled);
+		Assert.Equal("Untagged", belt.tag);
 
 		GameObject bird = Creature<Status3>();
 		GamePlay.score = 0;
@@ -89,9 +90,15 @@ public class EnemyTests : SceneTest
 		Assert.False(bird.GetComponent<AI_Birds>().enabled);
 		Run(3.6f);
 		Assert.True(bird);
+		actionCamera.ObjectTargetRoot = bird;
+		GameObject pose = new GameObject("Root");
+		bird.GetComponent<Status3>().CopyTransformsRecurse(bird.transform, pose);
+		Assert.Same(pose, actionCamera.ObjectTarget);
 		Run(0.2f);
 		Assert.False(bird);
 		Assert.True(belt);
+		Run(4.3f);
+		Assert.False(belt);
 	}
 
 	/// <summary>A creature with its death clips, behaviours and skinned mesh, and Status2's ragdoll.</summary>

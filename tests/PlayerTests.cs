@@ -135,6 +135,8 @@ public class PlayerTests : SceneTest
 	public void Job5_AShortWeaponTouchReloads_AimingNarrowsTheViewAndHalvesTurning()
 	{
 		BRILALINFps.WeaponClass rifle = player.WeaponList[0];
+		// Without a muzzle renderer the rifle still fires once per fireRate.
+		rifle.Muzzle = null;
 		Touch(new Vector2(700, 80), new Vector2(700, 80), 0.1f);
 		Assert.Equal(29, rifle.bulletinMagasine);
 		Touch(new Vector2(700, 420), new Vector2(700, 420), 0);
@@ -168,6 +170,11 @@ public class PlayerTests : SceneTest
 		Touch(new Vector2(100, 100), new Vector2(100, 200), 0.3f);
 		Assert.False(pickup);
 		Assert.Equal(life[19], player.BRILALINControl.GUIObject.LifeGUI);
+
+		// A hit stronger than the health left stops at the lowest life texture.
+		Run(2);
+		player.SendMessage("Hit", 50);
+		Assert.Equal(life[0], player.BRILALINControl.GUIObject.LifeGUI);
 	}
 
 	[Fact]
@@ -188,6 +195,7 @@ public class PlayerTests : SceneTest
 		Touch(new Vector2(100, 100), new Vector2(100, 200), 0.1f);
 		Assert.Equal(90, rifle.bulletleft);
 		Assert.Equal("clips3", player.BRILALINControl.GUIObject.WeaponGUI.name);
+		Assert.False(pickup);
 	}
 }
 

@@ -58,9 +58,8 @@ public class WorldTests : SceneTest
 		Assert.Equal(-90, vehicle.transform.position.z, 0);
 		Assert.Equal(0, vehicle.transform.eulerAngles.y);
 		RunTo(10.1f);
-		Assert.InRange(vehicle.transform.eulerAngles.y, 2f, 20f);
-		Assert.True(vehicle.stop);
-		RunTo(11.1f);
-		Assert.False(vehicle.stop);
+		Assert.Equal(2.2f, vehicle.transform.eulerAngles.y, 3);
+		RunTo(12);
+		Assert.Equal(2.2f, vehicle.transform.eulerAngles.y, 3);
 	}
 }

@@ -178,7 +178,7 @@ public class BRILALINFps:MonoBehaviour
 		// Limits looking up and down to 60 degrees each way.
 		rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
 		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler (0, originalRotation + rotationX, 0), .1f);
-		PlayerCam.localRotation = Quaternion.Slerp(PlayerCam.localRotation, Quaternion.Euler(PlayerCam.localRotation.x - rotationY, 0,0), .1f);
+		PlayerCam.localRotation = Quaternion.Slerp(PlayerCam.localRotation, Quaternion.Euler(-rotationY, 0,0), .1f);
 	}
 	void RotatePlayer()
 	{
@@ -190,7 +190,7 @@ public class BRILALINFps:MonoBehaviour
 		rotationY += InputY * RotateCoef ;
 		rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
 		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler (0, originalRotation + rotationX, 0), .1f);
-		PlayerCam.localRotation = Quaternion.Slerp(PlayerCam.localRotation, Quaternion.Euler(PlayerCam.localRotation.x - rotationY, 0,0), .1f);
+		PlayerCam.localRotation = Quaternion.Slerp(PlayerCam.localRotation, Quaternion.Euler(-rotationY, 0,0), .1f);
 	}
 	
 	void MovePlayer()
@@ -610,7 +610,7 @@ public class BRILALINFps:MonoBehaviour
 				// Turns the muzzle flash by 90 degrees each shot so the same sprite looks
 				// different on each shot.
 				muzzleRotate+= 90;
-				CurrentWeapon.Muzzle.gameObject.transform.localRotation = Quaternion.AngleAxis(muzzleRotate,Vector3.forward);
+				if(CurrentWeapon.Muzzle){CurrentWeapon.Muzzle.gameObject.transform.localRotation = Quaternion.AngleAxis(muzzleRotate,Vector3.forward);}
 				CurrentWeapon.nextFireTime = Time.time;
 			}
 			else
@@ -681,11 +681,12 @@ public class BRILALINFps:MonoBehaviour
 	
 	public void Hit(int power)
 	{
-		// Health must be above 1 to take damage, and TBHA blocks further hits for
-		// TimeBeforeHitAgain seconds after one lands.
+		// Health must be above 1 to take damage and stops at 1, and TBHA blocks further hits
+		// for TimeBeforeHitAgain seconds after one lands.
 		if(Health>1 && TBHA==0)
 		{
 			Health -= power;
+			if(Health<1){Health = 1;}
 			UpdateGUI(GUIComponent.Health);
 			TBHA = TimeBeforeHitAgain;
 		}
@@ -698,8 +699,8 @@ public class BRILALINFps:MonoBehaviour
 		switch(GUICpnt)
 		{
 			case GUIComponent.Init:
-				// Health-1 must stay within 0..LifeCounterGUI.Length-1; Hit keeps Health above 0
-				// only if power does not exceed Health-1.
+				// Health-1 must stay within 0..LifeCounterGUI.Length-1; Hit keeps Health at 1 or
+				// more.
 				BRILALINControl.GUIObject.LifeGUI = (Texture)BRILALINControl.LifeCounterGUI.GetValue(Health-1);
 								
 				// Index 10 is the full-magazine crosshair on the same 0..10 scale as the Bullet
@@ -821,6 +822,7 @@ public class BRILALINFps:MonoBehaviour
 			CurrentWeapon.NbClip ++;
 			CurrentWeapon.bulletleft += CurrentWeapon.bulletperClip;
 			UpdateGUI(GUIComponent.Clip);
+			Destroy(Obj.gameObject);
 		}
 	}
 	

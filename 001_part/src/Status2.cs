@@ -67,11 +67,17 @@ public class Status2 : MonoBehaviour
 		gameObject.animation [enemyDie.name].layer = 13;
 		
 		
-		// While MG_run plays, only the belt death clip starts; behaviours stay enabled and the
-		// object is neither untagged nor destroyed.
+		// While MG_run plays, the belt death clip starts instead of the death clip and the ragdoll;
+		// the behaviours still go off and the object is untagged and destroyed.
 		if(gameObject.animation.IsPlaying("MG_run")){
 			
 			gameObject.animation.Play(DieOnBelt.name);
+			patrolBehaviour.enabled = false;
+			marine.enabled = false;
+			activationCode.enabled = false;
+			checkDeath = true;
+			gameObject.tag = "Untagged";
+			Destroy (gameObject, 8f);
 			
 		}
 		else{

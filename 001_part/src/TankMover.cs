@@ -22,8 +22,8 @@ public class TankMover : MonoBehaviour
 	void LateUpdate ()
 	{
 		// Runs after Update has moved the tank, so height is snapped to the terrain every frame.
-		// SampleHeight is relative to the terrain's own position.
-		transform.position = new Vector3(transform.position.x, Terrain.activeTerrain.SampleHeight(transform.position) , transform.position.z);
+		// SampleHeight is relative to the terrain's own position, so that height is added.
+		transform.position = new Vector3(transform.position.x, Terrain.activeTerrain.SampleHeight(transform.position) + Terrain.activeTerrain.transform.position.y, transform.position.z);
 		
 	}
 	void Update()

@@ -12,8 +12,9 @@ public class rotatevehcle : MonoBehaviour {
 	void Update () {
 // Moves backward in local space at 9 units per second.
 transform.Translate(Vector3.back * Time.deltaTime * 9.0f);
-				// While stop stays true, a new coroutine starts every frame, so many run at once.
+				// stop is cleared as the coroutine starts, so the turn starts only once.
 				if (stop) {
+						stop = false;
 						StartCoroutine (rotates ());
 				}
 	}

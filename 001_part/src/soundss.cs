@@ -45,7 +45,7 @@ public class soundss : MonoBehaviour
     /// </summary>
     void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
     {
-        // The new object is never destroyed here, so each call leaves one behind in the scene.
+        // The new object is destroyed once its clip has played.
         GameObject oneShotGameObject = new GameObject("One shot audio");
 
         oneShotGameObject.transform.position = position;
@@ -56,6 +56,7 @@ public class soundss : MonoBehaviour
         // Listeners within 20 units hear the clip at full volume.
         oneShotAudio.minDistance = 20;
         oneShotAudio.Play();
+        Destroy(oneShotGameObject, clip.length);
 
         // Needs an AudioSource on this object; 2.0 scales the clip to double volume.
         audio.PlayOneShot(clip, 2.0f);

@@ -66,10 +66,16 @@ public class Status3 : MonoBehaviour {
 		gameObject.animation [enemyDie.name].layer = 13;
 		
 		
-		// When MG_run is playing, only the belt clip plays and nothing is disabled or destroyed.
+		// When MG_run is playing, the belt clip plays instead of the death clip and the mesh stays
+		// shown; the behaviours still go off and the creature is untagged and removed.
 		if(gameObject.animation.IsPlaying("MG_run")){
 			
 			gameObject.animation.Play(DieOnBelt.name);
+			patrolBehaviour.enabled = false;
+			marine.enabled = false;
+			checkDeath = true;
+			gameObject.tag = "Untagged";
+			Destroy(gameObject, 3.7f);
 			
 		}
 		else{

@@ -64,6 +64,7 @@ public class status38 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         audio.PlayOneShot(clip, 2f);
     }

@@ -63,6 +63,7 @@ public class status39 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         // Requires an AudioSource on this object; 2 scales that source's own volume.
         audio.PlayOneShot(clip, 2f);

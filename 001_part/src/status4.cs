@@ -69,6 +69,7 @@ public class status4 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         audio.PlayOneShot(clip, 2f);
     }

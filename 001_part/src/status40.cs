@@ -60,6 +60,7 @@ public class status40 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         audio.PlayOneShot(clip, 2f);
     }

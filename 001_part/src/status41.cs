@@ -65,6 +65,7 @@ public class status41 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         audio.PlayOneShot(clip, 2f);
     }

@@ -66,6 +66,7 @@ public class status42 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         audio.PlayOneShot(clip, 2f);
     }

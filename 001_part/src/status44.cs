@@ -64,6 +64,7 @@ public class status44 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         // This object's own AudioSource is required; its sound ends when the soldier is destroyed.
         audio.PlayOneShot(clip, 2f);

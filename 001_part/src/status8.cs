@@ -62,6 +62,7 @@ public class status8 : MonoBehaviour
         source.minDistance = 20;
 
         source.Play();
+        Destroy(newGO, clip.length);
 
         // Needs an AudioSource on this object; 2 scales that source's volume.
         audio.PlayOneShot(clip, 2f);
