@@ -22,6 +22,7 @@ public static class Program
 
 		Console.WriteLine("> click Play");
 		Click(0.15f, 0.25f);
+		while (level != 1) Step();
 		Step();
 		while (GameObject.Find("Player") == null) Step();
 		Console.WriteLine("> the player has control at " + Time.time.ToString("F1") + " s; fire held");

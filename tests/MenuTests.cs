@@ -30,6 +30,7 @@ public class MenuTests : SceneTest
 		Click(0.15f, 0.25f);
 		Assert.Contains("Handheld.StartActivityIndicator", Host.log);
 		Assert.Equal("click", Host.sounds[0].Value.name);
+		Host.Step();
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.False(menu);
 	}

@@ -127,9 +127,8 @@ public class Menu: MonoBehaviour
            
             {
                 // The coroutine runs synchronously up to its first yield, so the activity
-                // indicator starts before scene index 1 loads.
+                // indicator starts at once; scene index 1 loads once the click has played.
                 StartCoroutine(Load());
-                Application.LoadLevel(1);
                 audio.PlayOneShot(buttonClick, 2.0f);
 			}
 			if (GUI.Button (new Rect (SW*0.88f, SH* 0.1f, SW*0.1f, SH*0.17f), string.Empty, mySkin.customStyles[2])) {
@@ -177,7 +176,8 @@ public class Menu: MonoBehaviour
     {
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
-        yield return new WaitForSeconds(0);
+        yield return new WaitForSeconds(buttonClick.length);
+        Application.LoadLevel(1);
 
     }
 }
