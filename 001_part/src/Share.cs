@@ -77,13 +77,12 @@ public class Share : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Builds a new wrapper on the current activity each time; using disposes it after loadAd.
+	/// Builds a new wrapper on the current activity each time; using disposes the handles after loadAd.
 	/// </summary>
 	public static void leadBoltInstertitial()
 	{
-		AndroidJavaClass pluginClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject activity = pluginClass.GetStatic<AndroidJavaObject>("currentActivity");
-
+		using(AndroidJavaClass pluginClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject activity = pluginClass.GetStatic<AndroidJavaObject>("currentActivity"))
 		using(AndroidJavaObject obj_Activity_Leadbolt = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity",activity))
 		{
 			 obj_Activity_Leadbolt.Call("loadAd", "YOUR_LEADBOLT_INTERSTITIAL_ID");
@@ -92,9 +91,8 @@ public class Share : MonoBehaviour
 	}
 	public static void leadBoltWall()
 	{
-		AndroidJavaClass pluginClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject activity = pluginClass.GetStatic<AndroidJavaObject>("currentActivity");
-
+		using(AndroidJavaClass pluginClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject activity = pluginClass.GetStatic<AndroidJavaObject>("currentActivity"))
 		using(AndroidJavaObject obj_Activity_Leadbolt = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity",activity))
 		{
 			obj_Activity_Leadbolt.Call("loadAd", "YOUR_LEADBOLT_WALL_ID");
