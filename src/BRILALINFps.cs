@@ -87,7 +87,7 @@ public class BRILALINFps:MonoBehaviour
 		[System.NonSerialized]public int bulletleft;
 		[System.NonSerialized]public float nextFireTime;
 		[System.NonSerialized]public float bulletinMagasine;
-		[System.NonSerialized]public Vector3 AimPosition = new Vector3{x=-0.1615f, y=-0.044f, z=-0.45f};
+		[System.NonSerialized]public Vector3 AimPosition = new Vector3(-0.1615f, -0.044f, -0.45f);
 		public float AimAngle = 358.5694f;
 	}
 	private WeaponClass CurrentWeapon;
@@ -122,7 +122,7 @@ public class BRILALINFps:MonoBehaviour
 		}
 		else{RotateControl = RotateC.Classic;}
 		//###########End Init RotateControl
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		BRILALINControl.InitControl();//Activate Mobile Controls
 		controller = GetComponent<CharacterController>();
 		originalRotation = transform.rotation.eulerAngles.y;
@@ -136,7 +136,7 @@ public class BRILALINFps:MonoBehaviour
 		CurrentWeapon.NbClip = CurrentWeapon.MaxNbrClip = CurrentWeapon.WeaponBulletGUI.Length - 1;
 		// Spare rounds only; the loaded clip is set separately, e.g. 3 clips of 30 give 90 in
 		// reserve plus 30 loaded.
-		CurrentWeapon.bulletleft = (int)((CurrentWeapon.NbClip)*CurrentWeapon.bulletperClip);
+		CurrentWeapon.bulletleft = (int)(CurrentWeapon.NbClip*CurrentWeapon.bulletperClip);
 		
 		GUIPosXMax = 1.5f * BRILALINControl.ScreenSize.x/100;
 		GUIPosYMax = 1.2f * BRILALINControl.ScreenSize.y/100;
@@ -653,7 +653,7 @@ public class BRILALINFps:MonoBehaviour
 				CurrentWeapon.bulletinMagasine = CurrentWeapon.bulletleft;
 				CurrentWeapon.bulletleft = 0;
 			}
-			CurrentWeapon.NbClip = (float)(((float)CurrentWeapon.bulletleft)/((float)CurrentWeapon.bulletperClip));
+			CurrentWeapon.NbClip = (float)CurrentWeapon.bulletleft/CurrentWeapon.bulletperClip;
 			UpdateGUI(GUIComponent.Clip);
 		}
 		reload = false;
@@ -669,7 +669,7 @@ public class BRILALINFps:MonoBehaviour
 		{
 			CurrentWeapon = WeaponList[1];
 			BRILALINControl.HideCrossHair = true;//Hide CrossHair a runtime
-			BRILALINControl.GUIObject.WeaponGUI = (Texture)CurrentWeapon.WeaponBulletGUI.GetValue(0);
+			BRILALINControl.GUIObject.WeaponGUI = CurrentWeapon.WeaponBulletGUI[0];
 		}
 		else if(CurrentWeapon == WeaponList[1])
 		{
@@ -701,24 +701,24 @@ public class BRILALINFps:MonoBehaviour
 			case GUIComponent.Init:
 				// Health-1 must stay within 0..LifeCounterGUI.Length-1; Hit keeps Health at 1 or
 				// more.
-				BRILALINControl.GUIObject.LifeGUI = (Texture)BRILALINControl.LifeCounterGUI.GetValue(Health-1);
+				BRILALINControl.GUIObject.LifeGUI = BRILALINControl.LifeCounterGUI[Health-1];
 								
 				// Index 10 is the full-magazine crosshair on the same 0..10 scale as the Bullet
 				// case.
-				BRILALINControl.GUIObject.CrossHairGui = (Texture)BRILALINControl.CrossHairGUI.GetValue(10);
-				BRILALINControl.GUIObject.WeaponGUI = (Texture)CurrentWeapon.WeaponBulletGUI.GetValue(Mathf.CeilToInt(CurrentWeapon.NbClip));
+				BRILALINControl.GUIObject.CrossHairGui = BRILALINControl.CrossHairGUI[10];
+				BRILALINControl.GUIObject.WeaponGUI = CurrentWeapon.WeaponBulletGUI[Mathf.CeilToInt(CurrentWeapon.NbClip)];
 				break;
-			case GUIComponent.Health: BRILALINControl.GUIObject.LifeGUI = (Texture)BRILALINControl.LifeCounterGUI.GetValue(Health-1); break;
+			case GUIComponent.Health: BRILALINControl.GUIObject.LifeGUI = BRILALINControl.LifeCounterGUI[Health-1]; break;
 			// Maps the loaded rounds to crosshair textures 0..10, e.g. 17 of 30 gives ceil(170/30)
 			// = 6, so CrossHairGUI needs at least 11 entries.
-			case GUIComponent.Bullet: BRILALINControl.GUIObject.CrossHairGui = (Texture)BRILALINControl.CrossHairGUI.GetValue(Mathf.CeilToInt((CurrentWeapon.bulletinMagasine*10)/CurrentWeapon.bulletperClip)); break;
+			case GUIComponent.Bullet: BRILALINControl.GUIObject.CrossHairGui = BRILALINControl.CrossHairGUI[Mathf.CeilToInt((CurrentWeapon.bulletinMagasine*10)/CurrentWeapon.bulletperClip)]; break;
 			case GUIComponent.Clip: 
 					// A negative NbClip would give a negative texture index, so it is clamped to 0
 					// first.
 					if(CurrentWeapon.NbClip<=0){CurrentWeapon.NbClip = 0;}
 					// Rounds partial clips up, e.g. 45 rounds with 30 per clip gives NbClip 1.5
 					// and texture 2.
-					BRILALINControl.GUIObject.WeaponGUI = (Texture)CurrentWeapon.WeaponBulletGUI.GetValue(Mathf.CeilToInt(CurrentWeapon.NbClip));
+					BRILALINControl.GUIObject.WeaponGUI = CurrentWeapon.WeaponBulletGUI[Mathf.CeilToInt(CurrentWeapon.NbClip)];
 					break;
 		}
 	}
