@@ -26,7 +26,7 @@ public class HeliAI : MonoBehaviour {
 
 
  		// Time delay before the helicopter departs.
-		Invoke("heliReadyToFly", (float)10);
+		Invoke("heliReadyToFly", 10);
 
 		Invoke("ShouldInstantiateHeliEnemy", 5);
 		

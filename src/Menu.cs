@@ -76,7 +76,7 @@ public class Menu: MonoBehaviour
     // Update is called once per frame
     public virtual void Update() 
     {
-        (rigidbody as Rigidbody).constraints = RigidbodyConstraints.None;
+        rigidbody.constraints = RigidbodyConstraints.None;
 		
         
 		if (Input.GetKeyDown(KeyCode.Escape)) 
