@@ -16,7 +16,6 @@ public class RotatetowardsTarget : MonoBehaviour {
 	}
 
     static public void rotateTowardPoint(GameObject target, GameObject objectPos){
-		target = target;
 		var targetDirection = target.transform.position - objectPos.transform.position;
 		// Vector3.RotateTowards takes radians, so this turns at most 2 radians per second, scaled
 		// by frame time.
