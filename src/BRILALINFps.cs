@@ -105,8 +105,7 @@ public class BRILALINFps:MonoBehaviour
 			BRILALINControl.AccelGyroCtrl = BRILALIN.GyroAccel.Gyro;
 			// The gyroscope drives a hidden object under two rotated parents; the player then
 			// takes only its yaw and the camera only its pitch.
-			GameObject fakeCam = new GameObject("FakeCam4Gyro");
-			Fakecam = fakeCam.transform;
+			Fakecam = new GameObject("FakeCam4Gyro").transform;
 			Transform ParenCam = Fakecam.parent;
 			GameObject centerCam = new GameObject("camParent");
 			centerCam.transform.position = Fakecam.position;
